@@ -31,9 +31,9 @@ namespace Torvano.SnailBoard
             var row = input[0].Split();
             // Input lines give row then column; X is the row and Y the column, matching the grid
             // loop below.
-            _playerPosition = new Point(int.Parse(row[1]), int.Parse(row[0]));
+            _playerPosition = new Point(int.Parse(row[0]), int.Parse(row[1]));
             row = input[1].Split();
-            _oppnentPosition = new Point(int.Parse(row[1]), int.Parse(row[0]));
+            _oppnentPosition = new Point(int.Parse(row[0]), int.Parse(row[1]));
             _currentTurn = int.Parse(input[2]);
 
             // The first three lines hold the player, the opponent and the turn, and one more line
@@ -193,16 +193,18 @@ namespace Torvano.SnailBoard
                     }
                 }
             }
+
+            Fallback();
         }
 
         private static void Fallback()
         {
             // Reads the four neighbours; this would throw at the board edge if a neighbour has no
             // entry.
-            var left = _adjustedBoardValues[new Point(_playerPosition.X, _playerPosition.Y - 1)];
-            var right = _adjustedBoardValues[new Point(_playerPosition.X, _playerPosition.Y + 1)];
-            var up = _adjustedBoardValues[new Point(_playerPosition.X - 1, _playerPosition.Y)];
-            var down = _adjustedBoardValues[new Point(_playerPosition.X + 1, _playerPosition.Y)];
+            var left = _initialBoardValues[new Point(_playerPosition.X, _playerPosition.Y - 1)];
+            var right = _initialBoardValues[new Point(_playerPosition.X, _playerPosition.Y + 1)];
+            var up = _initialBoardValues[new Point(_playerPosition.X - 1, _playerPosition.Y)];
+            var down = _initialBoardValues[new Point(_playerPosition.X + 1, _playerPosition.Y)];
 
             var bestDirection = new[] { (up, "up"), (down, "down"), (left, "left"), (right, "right") }
                 .OrderByDescending(x => x.Item1)
