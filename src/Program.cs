@@ -13,7 +13,7 @@ namespace Torvano.SnailBoard
     {
         private static Point _playerPosition;
 
-        private static Point _oppnentPosition;
+        private static Point _opponentPosition;
 
         private static int _currentTurn;
 
@@ -33,7 +33,7 @@ namespace Torvano.SnailBoard
             // loop below.
             _playerPosition = new Point(int.Parse(row[0]), int.Parse(row[1]));
             row = input[1].Split();
-            _oppnentPosition = new Point(int.Parse(row[0]), int.Parse(row[1]));
+            _opponentPosition = new Point(int.Parse(row[0]), int.Parse(row[1]));
             _currentTurn = int.Parse(input[2]);
 
             // The first three lines hold the player, the opponent and the turn, and one more line
@@ -100,11 +100,11 @@ namespace Torvano.SnailBoard
             // skipped. With ties, the first direction in Up, Down, Left, Right order is taken.
             if (maxAdjacent > 0)
             {
-                var adjacenMoves = potentialMoves.Where(x => _initialBoardValues[x.NewPosition] == maxAdjacent)
+                var adjacentMoves = potentialMoves.Where(x => _initialBoardValues[x.NewPosition] == maxAdjacent)
                     .ToArray();
                 // Direction names are relative to the X/Y grid axes, while the printed word is
                 // relative to the board rows, hence Up prints "left" and Left prints "up".
-                switch (adjacenMoves[0].Direction)
+                switch (adjacentMoves[0].Direction)
                 {
                     case Direction.Up:
                         {
