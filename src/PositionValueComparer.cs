@@ -22,8 +22,7 @@ namespace Torvano.SnailBoard
                 return result;
             }
 
-            result = y.Position.Y.CompareTo(x.Position.Y);
-            return result;
+            return y.Position.Y.CompareTo(x.Position.Y);
         }
     }
 }
